@@ -30,5 +30,16 @@ namespace SecureFileDeleteWizardLib
         public virtual extern bool DeleteFiles([MarshalAs(UnmanagedType.BStr)] string sDirectory, [MarshalAs(UnmanagedType.BStr)] string sSearchPattern, bool bIncludeSubdirectories, int lPasses);
         [DispId(10), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern void CancelCurrentOperation();
+
+        /// <summary>
+        /// The events of _DSecureFileDeleteWizardEvents_Event; the runtime connects their handlers
+        /// through the provider that the events interface names.
+        /// </summary>
+        public virtual extern event _DSecureFileDeleteWizardEvents_OnFileDeleteProgressEventHandler OnFileDeleteProgress;
+        public virtual extern event _DSecureFileDeleteWizardEvents_OnErrorEventHandler OnError;
+        public virtual extern event _DSecureFileDeleteWizardEvents_OnFileDeletedEventHandler OnFileDeleted;
+        public virtual extern event _DSecureFileDeleteWizardEvents_OnDirectoryDeletedEventHandler OnDirectoryDeleted;
+        public virtual extern event _DSecureFileDeleteWizardEvents_OnFreeSpaceWipeProgressEventHandler OnFreeSpaceWipeProgress;
+        public virtual extern event _DSecureFileDeleteWizardEvents_OnCleanFreeSpaceEventHandler OnCleanFreeSpace;
     }
 }

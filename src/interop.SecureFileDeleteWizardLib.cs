@@ -579,4 +579,28 @@ namespace SecureFileDeleteWizardLib
         [DispId(6)]
         void OnCleanFreeSpace([MarshalAs(UnmanagedType.BStr)] string sDrive);
     }
+
+    /// <summary>
+    /// Coclass interface: callers hold the component by it. It joins the dispatch interface and
+    /// the events, and carries the IID of _DSecureFileDeleteWizard.
+    /// </summary>
+    [ComImport, Guid("AF4D3830-683D-40AE-854D-F8CEE687A0C0"), CoClass(typeof(SecureFileDeleteWizardClass))]
+    public interface SecureFileDeleteWizard : _DSecureFileDeleteWizard, _DSecureFileDeleteWizardEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The events of _DSecureFileDeleteWizardEvents as .NET events. ComEventInterface names the
+    /// provider that the runtime creates to connect handlers to the component.
+    /// </summary>
+    [ComVisible(false), ComEventInterface(typeof(_DSecureFileDeleteWizardEvents), typeof(_DSecureFileDeleteWizardEvents_EventProvider))]
+    public interface _DSecureFileDeleteWizardEvents_Event
+    {
+        event _DSecureFileDeleteWizardEvents_OnFileDeleteProgressEventHandler OnFileDeleteProgress;
+        event _DSecureFileDeleteWizardEvents_OnErrorEventHandler OnError;
+        event _DSecureFileDeleteWizardEvents_OnFileDeletedEventHandler OnFileDeleted;
+        event _DSecureFileDeleteWizardEvents_OnDirectoryDeletedEventHandler OnDirectoryDeleted;
+        event _DSecureFileDeleteWizardEvents_OnFreeSpaceWipeProgressEventHandler OnFreeSpaceWipeProgress;
+        event _DSecureFileDeleteWizardEvents_OnCleanFreeSpaceEventHandler OnCleanFreeSpace;
+    }
 }
