@@ -124,7 +124,14 @@ namespace SecureFileDeleteWizardLib.Stubs
                     {
                         for (int pass = 1; pass <= lNumberOfPasses; pass++)
                         {
-                            this.WritePass(stream, free, pass, done => this.Raise(sink => sink.OnFreeSpaceWipeProgress(sDriveLetter, (int)(done * 100 / free), (int)(done / 1024), (int)(free / 1024))));
+                            try
+                            {
+                                this.WritePass(stream, free, pass, done => this.Raise(sink => sink.OnFreeSpaceWipeProgress(sDriveLetter, (int)(done * 100 / free), (int)(done / 1024), (int)(free / 1024))));
+                            }
+                            catch (IOException) when (FreeBytes(sDriveLetter) == 0)
+                            {
+                                // The volume answered full before the measured space was used.
+                            }
                         }
                     }
                 }
@@ -289,8 +296,7 @@ namespace SecureFileDeleteWizardLib.Stubs
         /// <summary>
         /// Overwrites length bytes from the start of the stream with the pass's pattern (zeros, ones,
         /// random bytes, in turn), reporting the bytes done after each block, and flushes them to
-        /// disk. A full volume ends the pass early, as then the free space it measured is used. The
-        /// streams have a one-byte buffer, so that each block reaches the file as it is written.
+        /// disk. The streams have a one-byte buffer, so that each block reaches the file as it is written.
         /// </summary>
         private void WritePass(FileStream stream, long length, int pass, Action<long> progress)
         {
@@ -304,25 +310,19 @@ namespace SecureFileDeleteWizardLib.Stubs
             }
             stream.Position = 0;
             long done = 0;
-            try
+            while (done < length)
             {
-                while (done < length)
+                this.ThrowIfCancelled();
+                if (pass % 3 == 0)
                 {
-                    this.ThrowIfCancelled();
-                    if (pass % 3 == 0)
-                    {
-                        this.random.NextBytes(block);
-                    }
-                    int count = (int)Math.Min(BlockSize, length - done);
-                    stream.Write(block, 0, count);
-                    done += count;
-                    progress(done);
+                    this.random.NextBytes(block);
                 }
-                stream.Flush(true);
+                int count = (int)Math.Min(BlockSize, length - done);
+                stream.Write(block, 0, count);
+                done += count;
+                progress(done);
             }
-            catch (IOException) when (FreeBytes(Path.GetDirectoryName(Path.GetFullPath(stream.Name))) == 0)
-            {
-            }
+            stream.Flush(true);
         }
 
         private void Raise(Action<_DSecureFileDeleteWizardEvents> call)
