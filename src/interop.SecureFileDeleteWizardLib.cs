@@ -45,35 +45,35 @@ namespace SecureFileDeleteWizardLib
         /// Arguments keep the order of the events interface: bytes processed, total file size,
         /// current pass number, file name.
         /// </summary>
-        public void OnFileDeleteProgress(int a, int b, int c, string d)
+        public void OnFileDeleteProgress(int lBytesProcessed, int lTotalFileSize, int lCurrentPassNumber, string sFileName)
         {
             if (this.m_OnFileDeleteProgressDelegate != null)
             {
-                this.m_OnFileDeleteProgressDelegate(a, b, c, d);
+                this.m_OnFileDeleteProgressDelegate(lBytesProcessed, lTotalFileSize, lCurrentPassNumber, sFileName);
             }
         }
 
-        public void OnError(int a, string b)
+        public void OnError(int lErrorCode, string sErrorDescription)
         {
             if (this.m_OnErrorDelegate != null)
             {
-                this.m_OnErrorDelegate(a, b);
+                this.m_OnErrorDelegate(lErrorCode, sErrorDescription);
             }
         }
 
-        public void OnFileDeleted(string a)
+        public void OnFileDeleted(string sFileName)
         {
             if (this.m_OnFileDeletedDelegate != null)
             {
-                this.m_OnFileDeletedDelegate(a);
+                this.m_OnFileDeletedDelegate(sFileName);
             }
         }
 
-        public void OnDirectoryDeleted(string a)
+        public void OnDirectoryDeleted(string sDirectoryName)
         {
             if (this.m_OnDirectoryDeletedDelegate != null)
             {
-                this.m_OnDirectoryDeletedDelegate(a);
+                this.m_OnDirectoryDeletedDelegate(sDirectoryName);
             }
         }
 
@@ -81,19 +81,19 @@ namespace SecureFileDeleteWizardLib
         /// Arguments keep the order of the events interface: drive, percentage, KB cleared, total
         /// free space in KB.
         /// </summary>
-        public void OnFreeSpaceWipeProgress(string a, int b, int c, int d)
+        public void OnFreeSpaceWipeProgress(string sDrive, int lPercentage, int lKBCleared, int lTotalFreeSpaceKB)
         {
             if (this.m_OnFreeSpaceWipeProgressDelegate != null)
             {
-                this.m_OnFreeSpaceWipeProgressDelegate(a, b, c, d);
+                this.m_OnFreeSpaceWipeProgressDelegate(sDrive, lPercentage, lKBCleared, lTotalFreeSpaceKB);
             }
         }
 
-        public void OnCleanFreeSpace(string a)
+        public void OnCleanFreeSpace(string sDrive)
         {
             if (this.m_OnCleanFreeSpaceDelegate != null)
             {
-                this.m_OnCleanFreeSpaceDelegate(a);
+                this.m_OnCleanFreeSpaceDelegate(sDrive);
             }
         }
 
