@@ -127,26 +127,7 @@ namespace SecureFileDeleteWizardLib
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP;
-            // These bytes must equal the Guid on _DSecureFileDeleteWizardEvents, in the byte order
-            // of the System.Guid(byte[]) constructor; otherwise the lookup fails.
-            System.Guid EventsGUID = new System.Guid(new byte[] {
-                197,
-                35,
-                0x59,
-                4,
-                10,
-                0xf8,
-                0xb8,
-                70,
-                0x8a,
-                0xd6,
-                0xed,
-                0x38,
-                0x67,
-                0x72,
-                10,
-                0x3d
-            });
+            System.Guid EventsGUID = typeof(_DSecureFileDeleteWizardEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref EventsGUID, out pCP);
             this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
