@@ -126,10 +126,8 @@ namespace SecureFileDeleteWizardLib
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP;
             System.Guid EventsGUID = typeof(_DSecureFileDeleteWizardEvents).GUID;
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref EventsGUID, out pCP);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref EventsGUID, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
